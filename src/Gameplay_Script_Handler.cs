@@ -271,11 +271,17 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			level_fail_test = false;
 			level_fail_dailoug();
 		}
+		if(DeleteAllPlayerPrefs)
+		{
+			DeleteAllPlayerPrefs = false;
+			PlayerPrefs.DeleteAll();
+		}
 		
 	}
 
 	public void rateUSButton(string url)
 	{
+		Application.OpenURL(url);
 	}
 	
 	public void hide_all_game_play_buttons()
