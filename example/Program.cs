@@ -54,6 +54,7 @@ public static class Program
 		var handler = GameObject.Find("Gameplay");
 		if (words[0] == "wait")
 		{
+			// The last of these frames is the one that every command runs.
 			for (int frame = 1; frame < Math.Round(double.Parse(words[1]) / FrameLength); frame++)
 				Engine.Frame(FrameLength);
 		}
