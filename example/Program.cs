@@ -81,13 +81,6 @@ public static class Program
 		return gameObject;
 	}
 
-	static GameObject Sound(string name)
-	{
-		var gameObject = Add(name);
-		gameObject.AddComponent<AudioSource>();
-		return gameObject;
-	}
-
 	/// <summary>The GamePlay scene as it holds the handler and every object it reads.</summary>
 	static void BuildGamePlay()
 	{
@@ -121,9 +114,9 @@ public static class Program
 		handler.MiniMap = Add("MiniMap", false);
 		handler.GP_sound = Add("GP_sound");
 		handler.admob = Add("Admob").AddComponent<AdmobBanner>();
-		Sound("Button Sound");
-		Sound("Level Fail Sound");
-		Sound("Level Complete Sound");
+		Add("Button Sound").AddComponent<AudioSource>();
+		Add("Level Fail Sound").AddComponent<AudioSource>();
+		Add("Level Complete Sound").AddComponent<AudioSource>();
 		Add("Count Up").AddComponent<CountUp>();
 	}
 }
