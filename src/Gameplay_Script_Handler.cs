@@ -255,7 +255,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesCatastropheKing", true);
         }
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !level_complete_or_fail_event)
 		{
 			pause_game_play();	
 		}
@@ -456,18 +456,18 @@ public class Gameplay_Script_Handler : MonoBehaviour
     }
 
 	/// <summary>
-	/// The ad, the banner and the Complete progression event sit before the guard, so they are sent
-	/// on every call.
+	/// A complete after a fail, or a second complete, is ignored because level_complete_or_fail_event
+	/// is set by either path. The minimap is hidden in every case.
 	/// </summary>
 	public void level_complete_dailoug()
 	{
 		
 		MiniMap.SetActive (false);
-        ConsoliGSSUtills.showAd(2);
-        admob.showbanner();
-		GameAnalytics.NewProgressionEvent (GAProgressionStatus.Complete, "Level", PlayerPrefs.GetInt ("Selected_level",1));
         if (!level_complete_or_fail_event)
         {
+            ConsoliGSSUtills.showAd(2);
+            admob.showbanner();
+			GameAnalytics.NewProgressionEvent (GAProgressionStatus.Complete, "Level", PlayerPrefs.GetInt ("Selected_level",1));
 
 			level_complete_or_fail_event = true;
 			touchScreenImage.SetActive (false);

@@ -91,6 +91,10 @@ public class GameplayTests
 		Assert.Equal(1f, Time.timeScale);
 		Program.Command("escape");
 		Assert.True(handler.pause_dailoug.activeSelf);
+		Program.Command("resume_game_play");
+		Program.Command("level_fail_dailoug");
+		Program.Command("escape");
+		Assert.False(handler.pause_dailoug.activeSelf);
 	}
 
 	[Fact]
