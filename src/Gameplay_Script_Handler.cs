@@ -226,32 +226,31 @@ public class Gameplay_Script_Handler : MonoBehaviour
     /// <summary>
     /// Runs every frame, so an achievement is submitted again on each frame while its count
     /// matches. Because of the else-if chain, fail thresholds are checked only when finalLevelCount
-    /// is not 5, 20 or 50. The literals 5, 20 and 50 must match novice/enthusiast/expert and
-    /// flunked/fatal/catastrophe.
+    /// is not novice, enthusiast or expert.
     /// </summary>
     void Update()
     {
-        if (finalLevelCount == 5)
+        if (finalLevelCount == novice)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesHero", true);
         }
-        else if (finalLevelCount == 20)
+        else if (finalLevelCount == enthusiast)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesIcon", true);
         }
-        else if (finalLevelCount == 50)
+        else if (finalLevelCount == expert)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesLegend", true);
         }
-        else if (finalFailCount == 5)
+        else if (finalFailCount == flunked)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesFlunked", true);
         }
-        else if (finalFailCount == 20)
+        else if (finalFailCount == fatal)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesFatalityAdvisor", true);
         }
-        else if (finalFailCount == 50)
+        else if (finalFailCount == catastrophe)
         {
             KTGameCenter.SharedCenter().SubmitAchievement(100, "RobotWarHeroesCatastropheKing", true);
         }
