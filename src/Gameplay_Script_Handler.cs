@@ -346,7 +346,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 	{
 		objective_dailoug.SetActive(false);
 		MiniMap.SetActive(true);
-		StartCoroutine(disable_game_play_buttons_on_start(2f));
+		StartCoroutine(show_game_play_buttons_after(2f));
 		
 	}
 	
@@ -354,11 +354,11 @@ public class Gameplay_Script_Handler : MonoBehaviour
 	/// WaitForSeconds uses scaled time. If the game is paused at 1e-7 during this wait, 2 s would
 	/// take about 2e7 real seconds.
 	/// </summary>
-	IEnumerator disable_game_play_buttons_on_start(float disable_time)
+	IEnumerator show_game_play_buttons_after(float delay)
 	{
 		
 		
-		yield return new WaitForSeconds(disable_time);
+		yield return new WaitForSeconds(delay);
 				show_all_game_play_buttons();
 		
 		
