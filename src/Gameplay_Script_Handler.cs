@@ -113,7 +113,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
             FireRocket.SetActive(false);
             weaponsStuff.SetActive(false);
             MiniMap.SetActive(false);
-            display_objective_dailoug2("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+            display_objective_dailoug("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
             totalLevels[selectedLevel_Prefs].transform.GetChild(0).gameObject.SetActive(true);
             totalLevels[selectedLevel_Prefs].transform.GetChild(1).gameObject.SetActive(true);
         }
@@ -123,7 +123,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
             FireRocket.SetActive(false);
             weaponsStuff.SetActive(false);
             MiniMap.SetActive(false);
-            display_objective_dailoug2("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+            display_objective_dailoug("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
             totalLevels[selectedLevel_Prefs].transform.GetChild(0).gameObject.SetActive(true);
             totalLevels[selectedLevel_Prefs].transform.GetChild(1).gameObject.SetActive(true);
             totalLevels[selectedLevel_Prefs].transform.GetChild(2).gameObject.SetActive(true);
@@ -134,7 +134,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
             FireRocket.SetActive(false);
             weaponsStuff.SetActive(false);
             MiniMap.SetActive(false);
-            display_objective_dailoug2("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+            display_objective_dailoug("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
             totalLevels[selectedLevel_Prefs].transform.GetChild(0).gameObject.SetActive(true);
             totalLevels[selectedLevel_Prefs].transform.GetChild(1).gameObject.SetActive(true);
         }
@@ -144,7 +144,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			FireRocket.SetActive(false);
 			weaponsStuff.SetActive(false);
 			MiniMap.SetActive(false);
-			display_objective_dailoug2 ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+			display_objective_dailoug ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
 			totalLevels[selectedLevel_Prefs].transform.GetChild (0).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (1).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (2).gameObject.SetActive (true);
@@ -153,7 +153,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			FireRocket.SetActive(false);
 			weaponsStuff.SetActive(false);
 			MiniMap.SetActive(false);
-			display_objective_dailoug2 ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+			display_objective_dailoug ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
 			totalLevels[selectedLevel_Prefs].transform.GetChild (0).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (1).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (2).gameObject.SetActive (true);
@@ -162,7 +162,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			FireRocket.SetActive(false);
 			weaponsStuff.SetActive(false);
 			MiniMap.SetActive(false);
-			display_objective_dailoug2 ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+			display_objective_dailoug ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
 			totalLevels[selectedLevel_Prefs].transform.GetChild (0).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (1).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (2).gameObject.SetActive (true);
@@ -173,7 +173,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			FireRocket.SetActive(false);
 			weaponsStuff.SetActive(false);
 			MiniMap.SetActive(false);
-			display_objective_dailoug2 ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+			display_objective_dailoug ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
 			totalLevels[selectedLevel_Prefs].transform.GetChild (0).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (1).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (2).gameObject.SetActive (true);
@@ -182,7 +182,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			FireRocket.SetActive(false);
 			weaponsStuff.SetActive(false);
 			MiniMap.SetActive(false);
-			display_objective_dailoug2 ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
+			display_objective_dailoug ("NO MORE WEAPONS NOW, LET'S PUNCH YOUR WAY TO VICTORY");
 			totalLevels[selectedLevel_Prefs].transform.GetChild (0).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (1).gameObject.SetActive (true);
 			totalLevels[selectedLevel_Prefs].transform.GetChild (2).gameObject.SetActive (true);
@@ -301,10 +301,10 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		objective_dailoug.SetActive(true);
 		objective_text();
 	}
-	void display_objective_dailoug2(string temp)
+	void display_objective_dailoug(string objective)
     {
 		objective_dailoug.SetActive(true);
-		objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = temp;
+		objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = objective;
 	}
 	void objective_text()
 	{
